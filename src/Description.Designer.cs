@@ -32,6 +32,7 @@ namespace DescriptionInterface
             this.Arbre = new System.Windows.Forms.TreeView();
             this.b_Enregistrer = new System.Windows.Forms.Button();
             this.b_Refresh = new System.Windows.Forms.Button();
+            this.b_Quitter = new System.Windows.Forms.Button();
             this.MenuSupprValider = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.Suppr = new System.Windows.Forms.ToolStripMenuItem();
             this.valider = new System.Windows.Forms.ToolStripMenuItem();
@@ -74,6 +75,17 @@ namespace DescriptionInterface
             this.b_Refresh.UseVisualStyleBackColor = true;
             this.b_Refresh.Click += new System.EventHandler(this.b_Refresh_Click);
             // 
+            // b_Quitter
+            // 
+            this.b_Quitter.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.b_Quitter.Location = new System.Drawing.Point(566, 21);
+            this.b_Quitter.Name = "b_Quitter";
+            this.b_Quitter.Size = new System.Drawing.Size(117, 32);
+            this.b_Quitter.TabIndex = 6;
+            this.b_Quitter.Text = "Quitter";
+            this.b_Quitter.UseVisualStyleBackColor = true;
+            this.b_Quitter.Click += new System.EventHandler(this.b_Quitter_Click);
+            // 
             // MenuSupprValider
             // 
             this.MenuSupprValider.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -115,6 +127,7 @@ namespace DescriptionInterface
             this.AutoSize = true;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(807, 705);
+            this.Controls.Add(this.b_Quitter);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.b_Refresh);
             this.Controls.Add(this.b_Enregistrer);
@@ -137,5 +150,6 @@ namespace DescriptionInterface
         private System.Windows.Forms.ToolStripMenuItem valider;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.Button b_Quitter;
     }
 }
