@@ -101,8 +101,7 @@ namespace DescriptionInterface
             for (int i = 0; i < arbreUIElements.Count; i++)
             {
                 UiElement elt = arbreUIElements[i];
-                // A null entry adds no tree node, so root.Nodes[i] would then point past the added
-                // nodes; the list is expected to hold no nulls.
+                // The list holds no null entry, so root.Nodes[i] is the node just added.
                 if (elt != null)
                 {
                     string nomNode = "[" + elt.Type + "] " + elt.Nom;
@@ -198,8 +197,8 @@ namespace DescriptionInterface
                 if (fils != null)
                 {
                     var att = "[" + fils.Type + "] " + fils.Nom;
-                    // Matching is by display text only, so the first of several windows with the
-                    // same type and name is the one taken.
+                    // Matching is by display text only: a selected window is the first of that
+                    // type and name, a component is looked for in each such window in turn.
                     if (name.Equals(np) && name.Equals(att))
                     {
                         arbreUIElementsValides.Add(fils);
@@ -207,8 +206,12 @@ namespace DescriptionInterface
                     }
                     if (np.Equals(att))
                     {
-                        arbreUIElementsValides.Add(fils.validationFils(name));
-                        return true;
+                        UiElement trouve = fils.validationFils(name);
+                        if (trouve != null)
+                        {
+                            arbreUIElementsValides.Add(trouve);
+                            return true;
+                        }
                     }
                 }
             }
