@@ -272,7 +272,7 @@ namespace DescriptionInterface
                 // The view node is removed only when the model removal succeeds, so the two stay
                 // in step.
                 if (suppressionDansArbre(parent, name, arbreUIElements))
-                    Arbre.Nodes.Remove(selected);
+                    selected.Remove();
             }
             else
             {
