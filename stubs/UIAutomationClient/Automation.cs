@@ -80,7 +80,7 @@ namespace System.Windows.Automation
         public static readonly AutomationElement RootElement = new AutomationElement(null, null);
 
         public static readonly AutomationProperty IsContentElementProperty =
-            new AutomationProperty(e => e.noeud == null || e.noeud.GetAttribute("content") != "false");
+            new AutomationProperty(e => e.noeud.GetAttribute("content") != "false");
 
         private readonly XmlElement noeud;
         internal readonly AutomationElement parent;
