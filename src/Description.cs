@@ -197,8 +197,8 @@ namespace DescriptionInterface
                 if (fils != null)
                 {
                     var att = "[" + fils.Type + "] " + fils.Nom;
-                    // Matching is by display text only: a selected window is the first of that
-                    // type and name, a component is looked for in each such window in turn.
+                    // Matching is by display text; the callers pass only the selected window, as
+                    // several windows may share its type and name.
                     if (name.Equals(np) && name.Equals(att))
                     {
                         arbreUIElementsValides.Add(fils);
@@ -271,7 +271,7 @@ namespace DescriptionInterface
 
                 // The view node is removed only when the model removal succeeds, so the two stay
                 // in step.
-                if (suppressionDansArbre(parent, name, arbreUIElements))
+                if (suppressionDansArbre(parent, name, arbreUIElements.Skip(selectedNode.Index).Take(1).ToList()))
                     selected.Remove();
             }
             else
@@ -344,7 +344,7 @@ namespace DescriptionInterface
 
                 // The result is ignored, so a node that is not found gives no message. Validating
                 // the same node twice adds it twice to the list.
-                validationDansArbre(parent, name, arbreUIElements);
+                validationDansArbre(parent, name, arbreUIElements.Skip(selectedNode.Index).Take(1).ToList());
             }
             else
             {
