@@ -201,7 +201,8 @@ namespace DescriptionInterface
                     // several windows may share its type and name.
                     if (name.Equals(np) && name.Equals(att))
                     {
-                        arbreUIElementsValides.Add(fils);
+                        if (!arbreUIElementsValides.Contains(fils))
+                            arbreUIElementsValides.Add(fils);
                         return true;
                     }
                     if (np.Equals(att))
@@ -209,7 +210,8 @@ namespace DescriptionInterface
                         UiElement trouve = fils.validationFils(name);
                         if (trouve != null)
                         {
-                            arbreUIElementsValides.Add(trouve);
+                            if (!arbreUIElementsValides.Contains(trouve))
+                                arbreUIElementsValides.Add(trouve);
                             return true;
                         }
                     }
@@ -342,8 +344,7 @@ namespace DescriptionInterface
                 var parent = selectedNode.Text;
                 var name = selected.Text;
 
-                // The result is ignored, so a node that is not found gives no message. Validating
-                // the same node twice adds it twice to the list.
+                // The result is ignored, so a node that is not found gives no message.
                 validationDansArbre(parent, name, arbreUIElements.Skip(selectedNode.Index).Take(1).ToList());
             }
             else
