@@ -320,6 +320,7 @@ namespace DescriptionInterface
                 doc.Save(enreg.FileName);
                 Console.WriteLine(enreg.FileName);
             }
+            enreg.Dispose();
             // The application exits whether the file was saved or the dialog was cancelled.
             Application.Exit();
         }
