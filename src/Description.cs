@@ -133,7 +133,6 @@ namespace DescriptionInterface
             {
                 var elt = _arbre[i];
                 XmlNode xmlNode = doc.CreateNode(XmlNodeType.Element, "fenetre", null);
-                XmlNode children = doc.CreateNode(XmlNodeType.Text, elt.Id, null);
 
                 XmlAttribute id = doc.CreateAttribute("id");
                 XmlAttribute type = doc.CreateAttribute("type");
@@ -162,8 +161,6 @@ namespace DescriptionInterface
             {
                 var elt = _arbre[i];
                 XmlNode xmlNode = doc.CreateNode(XmlNodeType.Element, "composant", null);
-                XmlNode child = doc.CreateNode(XmlNodeType.Text, elt.Id, null);
-                child.Value = elt.Nom;
 
                 XmlAttribute id = doc.CreateAttribute("id");
                 XmlAttribute type = doc.CreateAttribute("type");
