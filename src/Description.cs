@@ -56,15 +56,13 @@ namespace DescriptionInterface
         {
             for (int i = 0; i < arbreUIElementsValides.Count; i++)
             {
-                UiElement elt = arbreUIElementsValides[i];
-                arbreUIElements.Add(elt);
+                arbreUIElements.Add(arbreUIElementsValides[i]);
             }
         }
 
         private AutomationElement ElementFrom(System.Windows.Point pt)
         {
-            System.Windows.Automation.AutomationElement element = System.Windows.Automation.AutomationElement.FromPoint(pt);
-            return element;
+            return AutomationElement.FromPoint(pt);
         }
 
         // création de l'arbre avec le bureau
@@ -83,9 +81,7 @@ namespace DescriptionInterface
 
             for (int i = 0; i < automationElements.Count; i++)
             {
-                AutomationElement elem = automationElements[i];
-                UiElement noeud = new UiElement(elem);
-                arbreUIElements.Add(noeud);
+                arbreUIElements.Add(new UiElement(automationElements[i]));
             }
         }
 
@@ -145,8 +141,7 @@ namespace DescriptionInterface
                 xmlNode.Attributes.Append(type);
                 xmlNode.Attributes.Append(texte);
                 
-                List<UiElement> enfants = elt.Child;
-                sauvegardeFilsDansXml(doc, xmlNode, enfants);
+                sauvegardeFilsDansXml(doc, xmlNode, elt.Child);
 
                 // The node is attached after its children are filled, so the parent receives a
                 // complete subtree.
@@ -173,8 +168,7 @@ namespace DescriptionInterface
                 xmlNode.Attributes.Append(type);
                 xmlNode.Attributes.Append(texte);
 
-                List<UiElement> enfants = elt.Child;
-                sauvegardeFilsDansXml(doc, xmlNode, enfants);
+                sauvegardeFilsDansXml(doc, xmlNode, elt.Child);
 
                 parent.AppendChild(xmlNode);
             }

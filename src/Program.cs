@@ -13,9 +13,7 @@ namespace DescriptionInterface
         {
             // Slashes become backslashes so the path can serve as the save dialog's start folder.
             if (args.Length > 0) {
-                string chemin = args[0];
-                chemin = chemin.Replace("/", @"\");
-                Description.chemin = chemin;
+                Description.chemin = args[0].Replace("/", @"\");
             } 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
