@@ -36,7 +36,7 @@ namespace DescriptionInterface
             this.MenuSupprValider = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.Suppr = new System.Windows.Forms.ToolStripMenuItem();
             this.valider = new System.Windows.Forms.ToolStripMenuItem();
-            this.button1 = new System.Windows.Forms.Button();
+            this.b_Reduire = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.MenuSupprValider.SuspendLayout();
             this.SuspendLayout();
@@ -49,7 +49,7 @@ namespace DescriptionInterface
             this.Arbre.Name = "Arbre";
             this.Arbre.Size = new System.Drawing.Size(801, 651);
             this.Arbre.TabIndex = 0;
-            this.Arbre.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.Arbre.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.Arbre_AfterSelect);
             // 
             // b_Enregistrer
             // 
@@ -108,17 +108,17 @@ namespace DescriptionInterface
             this.valider.Text = "Valider ce noeud";
             this.valider.Click += new System.EventHandler(this.valider_Click);
             // 
-            // button1
+            // b_Reduire
             // 
-            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(316, 21);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(119, 32);
-            this.button1.TabIndex = 5;
-            this.button1.Text = "Réduire";
-            this.toolTip1.SetToolTip(this.button1, "Réduire l\'arbre des composants aux noeuds validés");
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.b_Reduire.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.b_Reduire.Location = new System.Drawing.Point(316, 21);
+            this.b_Reduire.Name = "b_Reduire";
+            this.b_Reduire.Size = new System.Drawing.Size(119, 32);
+            this.b_Reduire.TabIndex = 5;
+            this.b_Reduire.Text = "Réduire";
+            this.toolTip1.SetToolTip(this.b_Reduire, "Réduire l\'arbre des composants aux noeuds validés");
+            this.b_Reduire.UseVisualStyleBackColor = true;
+            this.b_Reduire.Click += new System.EventHandler(this.b_Reduire_Click);
             // 
             // Description
             // 
@@ -128,14 +128,14 @@ namespace DescriptionInterface
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(807, 705);
             this.Controls.Add(this.b_Quitter);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.b_Reduire);
             this.Controls.Add(this.b_Refresh);
             this.Controls.Add(this.b_Enregistrer);
             this.Controls.Add(this.Arbre);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "Description";
             this.Text = "Editeur d\'assistance - extraction de l\'arborescence des composants";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.Description_Load);
             this.MenuSupprValider.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -148,7 +148,7 @@ namespace DescriptionInterface
         private System.Windows.Forms.ContextMenuStrip MenuSupprValider;
         private System.Windows.Forms.ToolStripMenuItem Suppr;
         private System.Windows.Forms.ToolStripMenuItem valider;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button b_Reduire;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Button b_Quitter;
     }

@@ -42,7 +42,7 @@ namespace DescriptionInterface
             Arbre.ContextMenuStrip = MenuSupprValider;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Description_Load(object sender, EventArgs e)
         {
             chargerArbre();
             affichage();
@@ -174,7 +174,7 @@ namespace DescriptionInterface
             }
         }
 
-        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        private void Arbre_AfterSelect(object sender, TreeViewEventArgs e)
         {
 
         }
@@ -348,7 +348,7 @@ namespace DescriptionInterface
         /// <summary>
         /// Reduce: the displayed tree keeps only the validated nodes, each with its full subtree.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void b_Reduire_Click(object sender, EventArgs e)
         {
             arbreUIElements.Clear();
             ajouterNoeudsValides();

@@ -110,7 +110,7 @@ namespace DescriptionInterface.Tests
         {
             Menu("valider", 0, 0);
             Menu("valider", 2);
-            Champ<Button>("button1").PerformClick();
+            Champ<Button>("b_Reduire").PerformClick();
 
             Assert.Equal(new[] { "[MenuBar] Application", "[CalcFrame] Calculatrice" }, Textes(Interface));
             Assert.Equal(new[] { "[MenuItem] Fichier" }, Textes(Interface.Nodes[0]));
@@ -120,7 +120,7 @@ namespace DescriptionInterface.Tests
         public void ValiderUnComposantDeLaSecondeFenetreDeMemeNom()
         {
             Menu("valider", 1, 0);
-            Champ<Button>("button1").PerformClick();
+            Champ<Button>("b_Reduire").PerformClick();
 
             Assert.Equal(new[] { "[MenuItem] Format" }, Textes(Interface));
             XmlElement fenetre = (XmlElement)Xml().SelectSingleNode("fenetre");
