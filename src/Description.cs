@@ -109,9 +109,9 @@ namespace DescriptionInterface
         }
 
         // appel d'une méthode récursive pour ajouter tous les fils
-        private void addNode(UiElement aut, TreeNode inTreeNode)
+        private void addNode(UiElement noeud, TreeNode inTreeNode)
         {
-            List<UiElement> children = aut.Child;
+            List<UiElement> children = noeud.Child;
             for (int i = 0; i < children.Count; i++)
             {
                 UiElement elt = children[i];
